@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine.
+namespace UnityEngine;
+
+public struct Vector3
+{
+    public float x, y, z;
+}
