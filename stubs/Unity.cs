@@ -3,5 +3,5 @@ namespace UnityEngine;
 
 public struct Vector3
 {
-    public float x, y, z;
+    public float y;
 }
